@@ -1,0 +1,31 @@
+namespace Com.Google.Android.Gms.Common.Api
+{
+    public interface Result
+    {
+        Status getStatus();
+    }
+
+    /// <summary>
+    /// R is limited to Result types, so onResult can always call getStatus on its argument.
+    /// </summary>
+    public interface ResultCallback<R> where R : Result
+    {
+        void onResult(R arg_Result_1);
+    }
+}
+
+namespace Com.Google.Android.Gms.Games.Stats
+{
+    public interface Stats
+    {
+        Com.Google.Android.Gms.Common.Api.PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(Com.Google.Android.Gms.Common.Api.GoogleApiClient arg_GoogleApiClient_1, bool arg_bool_2);
+    }
+
+    /// <summary>
+    /// Extends Result so it can be delivered through ResultCallback.
+    /// </summary>
+    public interface Stats_LoadPlayerStatsResult : Com.Google.Android.Gms.Common.Api.Result
+    {
+        PlayerStats getPlayerStats();
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class EnumController
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public EnumController() { }
+
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PanelUniTest : MonoBehaviour
+{
+    public GameObject[] lstChild;
+    public Text txtDebug;
+
+
+    public PanelUniTest()
+    {
+    }
+
+    public void SetTextDebug(string s)
+    {
+        txtDebug.text = s;
+    }
+
+    public void BtnDelAllData()
+    {
+        // Erases every saved value, including coins, best score and settings.
+        PlayerPrefs.DeleteAll();
+    }
+}
