@@ -89,7 +89,7 @@ public class Ball : MonoBehaviour
         {
             var paint = collision.gameObject.GetComponent<Paint>();
 
-            if (paint.status == Paint.TypePaint.Normal)
+            if (paint.status == Paint.TypePaint.NoColor)
             {
                 SoundControl.s_Instance.PlaySoundFX(CATEGORYSOUND.Bubble);
                 ISCOLLISION = true;

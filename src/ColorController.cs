@@ -26,14 +26,13 @@ public class ColorController : SingletonOneScene<ColorController>
         return mainColor;
     }
     /// <summary>
-    /// An id past the list length wraps once, e.g. with 6 colors id 7 maps to 1; only a single wrap
-    /// is done.
+    /// An id past the list length wraps, e.g. with 6 colors id 7 and id 13 both map to 1.
     /// </summary>
     public ColorCircleDTO GetColorCircleDTO(int id)
     {
         if(id >= lstColorCircles.Count)
         {
-            id -= lstColorCircles.Count;
+            id %= lstColorCircles.Count;
         }
 
         for(int i = 0; i < lstColorCircles.Count; i++)

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// A pooled effect of EffectController; it is in use while its object is shown.
+/// </summary>
+public class EffectObject : MonoBehaviour
+{
+    public EffectCategory effectCategory;
+    public int InitEffectPool = 3;
+
+    public bool getAction()
+    {
+        return gameObject.activeSelf;
+    }
+
+    public void ActionEffect(Vector3 pos)
+    {
+        transform.position = pos;
+        gameObject.SetActive(true);
+    }
+
+    public void Hide()
+    {
+        gameObject.SetActive(false);
+    }
+}
