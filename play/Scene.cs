@@ -84,7 +84,7 @@ public static class Scene
             paint.coinObj = Obj("Coin", paint.transform, 0, -0.9f, false);
             paint.coinObj.tag = "Coin";
             var coin = paint.coinObj.AddComponent<CircleCollider2D>();
-            coin.radius = 0.3f;
+            coin.radius = 0.7f;
             coin.isTrigger = true;
             paint.objEffect = Add<SpriteRenderer>("Effect", paint.transform, active: false).gameObject;
             paints.Add(paint);
