@@ -85,11 +85,11 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// The upper bound is exclusive.
+        /// The upper bound is exclusive for ints and inclusive for floats.
         /// </summary>
         public static int Range(int min, int max) => random.Next(min, max);
 
-        public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
+        public static float Range(float min, float max) => min + (float)(random.Next(int.MaxValue) / (double)(int.MaxValue - 1)) * (max - min);
     }
 
     public static class Time
