@@ -62,8 +62,9 @@ public static class Scene
     }
 
     /// <summary>
-    /// A ring of ten segments of radius 2 about (0, 1); each Paint sits under Segment, Ring and the
-    /// circle, with its coin just outside the ring.
+    /// A ring of sixteen segments of radius 2 about (0, 1), so that a level's balls (up to 10) and its
+    /// pre-painted segments (up to 6) always fit; each Paint sits under Segment, Ring and the circle,
+    /// with its coin just outside the ring. The colliders meet edge to edge along the ball's path.
     /// </summary>
     static Circle MakeCircle(string name, Transform parent, float scale, bool active)
     {
@@ -73,18 +74,18 @@ public static class Scene
         circle.effect = Add<SpriteRenderer>("Effect", circle.transform, active: false).gameObject;
         var ring = Obj("Ring", circle.transform).transform;
         var paints = new List<Paint>();
-        for (int i = 0; i < 10; i++)
+        for (int i = 0; i < 16; i++)
         {
             var segment = Obj("Segment" + i, ring);
-            segment.transform.Rotate(new Vector3(0, 0, 36 * i));
+            segment.transform.Rotate(new Vector3(0, 0, 22.5f * i));
             var paint = Add<Paint>("Paint", segment.transform, 0, -2);
             paint.gameObject.tag = "Paint";
-            paint.gameObject.AddComponent<CircleCollider2D>().radius = 0.6f;
+            paint.gameObject.AddComponent<CircleCollider2D>().radius = 0.2f;
             paint.colorCircle = Colored(paint.gameObject);
             paint.coinObj = Obj("Coin", paint.transform, 0, -0.9f, false);
             paint.coinObj.tag = "Coin";
             var coin = paint.coinObj.AddComponent<CircleCollider2D>();
-            coin.radius = 0.7f;
+            coin.radius = 0.4f;
             coin.isTrigger = true;
             paint.objEffect = Add<SpriteRenderer>("Effect", paint.transform, active: false).gameObject;
             paints.Add(paint);

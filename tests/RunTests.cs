@@ -273,6 +273,22 @@ public class RunTests : SceneTest
     }
 
     [Fact]
+    public void EveryLevel_BallsAndPrePaintedSegmentsFitOnTheCircle()
+    {
+        Launch();
+        StartRun();
+        var segments = Paints(Game.lstCircle[0]).Count;
+        for (var level = 0; level <= 10; level++)
+        {
+            for (var i = 0; i < 50; i++)
+            {
+                var data = GameConfig.s_Instance.GetLevel(level);
+                Assert.True(data.countBallToNextLevel + data.numberPaintInCircle <= segments, "level " + level);
+            }
+        }
+    }
+
+    [Fact]
     public void GetColorCircleDTO_WrapsAnyIdPastTheList()
     {
         Launch();
