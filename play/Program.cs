@@ -41,6 +41,10 @@ while ((line = Console.ReadLine()) != null)
                     {
                         Console.WriteLine($"text {component.gameObject.name}: {text.text}");
                     }
+                    else if (component is Image image && image.sprite != null)
+                    {
+                        Console.WriteLine($"image {component.gameObject.name}: {image.sprite.name}");
+                    }
                 }
                 break;
             default:

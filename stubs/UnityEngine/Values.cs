@@ -1,7 +1,9 @@
 // Stand-in for the Unity engine's value types and static services: Vector3, Quaternion, Color,
-// Mathf, Random, Time, Input, PlayerPrefs (in memory), Debug, Application and the attributes.
+// Mathf, Random, Time, Input, PlayerPrefs (saved to a file), Debug, Application and the attributes.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -106,20 +108,36 @@ namespace UnityEngine
         public static bool GetMouseButtonDown(int button) => button == 0 && down;
     }
 
+    /// <summary>
+    /// The saved game, kept as the engine keeps it between launches: read from PlayerPrefs.txt in
+    /// the folder the program runs from on first use, written back on each change; one key and its
+    /// value a line.
+    /// </summary>
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, int> values = new Dictionary<string, int>();
+        const string file = "PlayerPrefs.txt";
+        static Dictionary<string, int> values;
 
-        public static int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out var value) ? value : defaultValue;
+        static Dictionary<string, int> Values => values ??= !File.Exists(file) ? new Dictionary<string, int>()
+            : File.ReadAllLines(file).Select(line => line.Split(' ')).ToDictionary(pair => pair[0], pair => int.Parse(pair[1]));
+
+        public static int GetInt(string key, int defaultValue = 0) => Values.TryGetValue(key, out var value) ? value : defaultValue;
 
         public static void SetInt(string key, int value)
         {
-            values[key] = value;
+            Values[key] = value;
+            Save();
         }
 
         public static void DeleteAll()
         {
-            values.Clear();
+            Values.Clear();
+            Save();
+        }
+
+        static void Save()
+        {
+            File.WriteAllLines(file, values.Select(pair => pair.Key + " " + pair.Value));
         }
     }
 
