@@ -113,7 +113,12 @@ public class EffectController : MonoBehaviour
 
     IEnumerator watingHideEffect(EffectObject obj, float time)
     {
+        // A use started after this timer (the effect hidden early and reused) keeps its effect.
+        int action = obj.countAction;
         yield return new WaitForSeconds(time);
-        obj.Hide();
+        if (obj.countAction == action)
+        {
+            obj.Hide();
+        }
     }
 }

@@ -7,6 +7,7 @@ public class EffectObject : MonoBehaviour
 {
     public EffectCategory effectCategory;
     public int InitEffectPool = 3;
+    public int countAction { get; private set; }
 
     public bool getAction()
     {
@@ -17,6 +18,7 @@ public class EffectObject : MonoBehaviour
     {
         transform.position = pos;
         gameObject.SetActive(true);
+        countAction++;
     }
 
     public void Hide()

@@ -19,8 +19,8 @@ public class GameController : SingletonOneScene<GameController>
     {
         if (ball != null)
         {
-            // Destroy here takes the Ball component, not its GameObject, so the old ball object
-            // stays in the scene.
+            // Destroy here takes the Ball component, not its GameObject; the old ball destroys its
+            // own object once its hit is done.
             Destroy(ball, 5);
         }
         ball = Instantiate(ballPrefabs, posSpawnBall, Quaternion.identity).GetComponent<Ball>();

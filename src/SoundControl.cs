@@ -44,15 +44,14 @@ public class SoundControl : SingletonParent<SoundControl>
         // The 0/1 setting doubles as volume, mute or full.
         lstAudioSound[1].volume = DataGame.s_Instance.MUSIC;
         lstAudioSound[2].volume = DataGame.s_Instance.MUSIC;
+        // Paused sources report not playing, so they are unpaused first; only stopped music starts
+        // again from the beginning.
+        lstAudioSound[1].UnPause();
+        lstAudioSound[2].UnPause();
         if (!lstAudioSound[1].isPlaying)
         {
             lstAudioSound[1].Play();
             lstAudioSound[2].Play();
-        }
-        else
-        {
-            lstAudioSound[1].UnPause();
-            lstAudioSound[2].UnPause();
         }
     }
 
@@ -75,7 +74,7 @@ public class SoundControl : SingletonParent<SoundControl>
 
     public void PlayMusicMX(CATEGORYSOUND _CategoryMusic, int indexPlay = 1)
     {
-        lstAudioSound[1].volume = DataGame.s_Instance.MUSIC;
+        lstAudioSound[indexPlay].volume = DataGame.s_Instance.MUSIC;
         // Unlike PlaySoundFX, this searches by category, so list order does not matter here.
         for (int i = 0; i < lstSoundObject.Length; i++)
         {

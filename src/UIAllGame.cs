@@ -36,7 +36,7 @@ public class UIAllGame : SingletonParent<UIAllGame>
 
     IEnumerator IECheckInternetConnection(System.Action<bool> action)
     {
-        WWW www = new WWW("http://google.com");
+        using WWW www = new WWW("http://google.com");
         yield return www;
         // Any request error counts as offline; the action runs only when the request succeeds.
         if (www.error != null)

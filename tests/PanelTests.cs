@@ -165,6 +165,11 @@ public class PanelTests : SceneTest
         Launch();
         var sound = SoundControl.s_Instance;
         var (music, loop) = (sound.lstAudioSound[1], sound.lstAudioSound[2]);
+        sound.PauseAllMusic();
+        sound.UnPauseAllMusic();
+        Assert.True(music.isPlaying);
+        Assert.False(loop.isPlaying);
+        Assert.Equal(1, Count("[sound] MusicMenu"));
         sound.PlaySoundFXLoop(CATEGORYSOUND.SpecialPoint);
         Assert.True(loop.isPlaying);
         Assert.Equal("SpecialPoint", loop.clip.name);

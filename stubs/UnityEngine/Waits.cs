@@ -43,7 +43,7 @@ namespace UnityEngine
         internal override bool Waiting(float scaledSince, float realSince) => !isDone;
     }
 
-    public class WWW : YieldInstruction
+    public class WWW : YieldInstruction, IDisposable
     {
         readonly Task request;
 
@@ -62,6 +62,8 @@ namespace UnityEngine
         public string error => isDone && !request.IsCompletedSuccessfully ? request.Exception.GetBaseException().Message : null;
 
         internal override bool Waiting(float scaledSince, float realSince) => !isDone;
+
+        public void Dispose() => request.Dispose();
     }
 }
 
