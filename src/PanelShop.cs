@@ -24,7 +24,7 @@ public class PanelShop : MonoBehaviour
     {
         // NOADS 0 means ads are not bought; any other value hides the button. This is read only
         // once, when the panel first starts.
-        if (SingletonParent<DataGame>.s_Instance.NOADS == 0)
+        if (DataGame.s_Instance.NOADS == 0)
         {
             btnBuyAds.gameObject.SetActive(true);
         }
@@ -35,25 +35,25 @@ public class PanelShop : MonoBehaviour
     }
     public void BtnRemoveAds()
     {
-        SingletonParent<SoundControl>.s_Instance.PlaySoundFX(CATEGORYSOUND.PurchaseSound);
+        SoundControl.s_Instance.PlaySoundFX(CATEGORYSOUND.PurchaseSound);
         // The product ID comes from the IAPConfig entry for the pack type. The four buy buttons
         // differ only in which TypeIAPPack they pass.
-        SingletonParent<IAPControl>.s_Instance.BuyProductID(SingletonParent<IAPConfig>.s_Instance.GetPackIAP(TypeIAPPack.packAds).GetIDPlatform());
+        IAPControl.s_Instance.BuyProductID(IAPConfig.s_Instance.GetPackIAP(TypeIAPPack.packAds).GetIDPlatform());
     }
 
     public void BtnBuyPack1()
     {
-        SingletonParent<SoundControl>.s_Instance.PlaySoundFX(CATEGORYSOUND.PurchaseSound);
-        SingletonParent<IAPControl>.s_Instance.BuyProductID(SingletonParent<IAPConfig>.s_Instance.GetPackIAP(TypeIAPPack.pack1).GetIDPlatform());
+        SoundControl.s_Instance.PlaySoundFX(CATEGORYSOUND.PurchaseSound);
+        IAPControl.s_Instance.BuyProductID(IAPConfig.s_Instance.GetPackIAP(TypeIAPPack.pack1).GetIDPlatform());
     }
     public void BtnBuyPack2()
     {
-        SingletonParent<SoundControl>.s_Instance.PlaySoundFX(CATEGORYSOUND.PurchaseSound);
-        SingletonParent<IAPControl>.s_Instance.BuyProductID(SingletonParent<IAPConfig>.s_Instance.GetPackIAP(TypeIAPPack.pack2).GetIDPlatform());
+        SoundControl.s_Instance.PlaySoundFX(CATEGORYSOUND.PurchaseSound);
+        IAPControl.s_Instance.BuyProductID(IAPConfig.s_Instance.GetPackIAP(TypeIAPPack.pack2).GetIDPlatform());
     }
     public void BtnBuyPack3()
     {
-        SingletonParent<SoundControl>.s_Instance.PlaySoundFX(CATEGORYSOUND.PurchaseSound);
-        SingletonParent<IAPControl>.s_Instance.BuyProductID(SingletonParent<IAPConfig>.s_Instance.GetPackIAP(TypeIAPPack.pack3).GetIDPlatform());
+        SoundControl.s_Instance.PlaySoundFX(CATEGORYSOUND.PurchaseSound);
+        IAPControl.s_Instance.BuyProductID(IAPConfig.s_Instance.GetPackIAP(TypeIAPPack.pack3).GetIDPlatform());
     }
 }

@@ -15,7 +15,7 @@ public class PanelSound : MonoBehaviour
     }
     void CheckStart()
     {
-        if (SingletonParent<DataGame>.s_Instance.SOUND == 0)
+        if (DataGame.s_Instance.SOUND == 0)
         {
             imgBtnSoundMusic[0].sprite = spOnOff[1];
         }
@@ -24,7 +24,7 @@ public class PanelSound : MonoBehaviour
             imgBtnSoundMusic[0].sprite = spOnOff[0];
         }
 
-        if (SingletonParent<DataGame>.s_Instance.MUSIC == 0)
+        if (DataGame.s_Instance.MUSIC == 0)
         {
             imgBtnSoundMusic[1].sprite = spOnOff[1];
         }
@@ -37,36 +37,36 @@ public class PanelSound : MonoBehaviour
     public void BtnSound()
     {
         // Flips between 0 and 1. Any nonzero value counts as on and becomes 0.
-        if (SingletonParent<DataGame>.s_Instance.SOUND == 0)
+        if (DataGame.s_Instance.SOUND == 0)
         {
-            SingletonParent<DataGame>.s_Instance.SOUND = 1;
+            DataGame.s_Instance.SOUND = 1;
             imgBtnSoundMusic[0].sprite = spOnOff[0];
 
         }
         else
         {
-            SingletonParent<DataGame>.s_Instance.SOUND = 0;
+            DataGame.s_Instance.SOUND = 0;
             imgBtnSoundMusic[0].sprite = spOnOff[1];
 
         }
-        SingletonParent<SoundControl>.s_Instance.PlaySoundFX(CATEGORYSOUND.Select);
+        SoundControl.s_Instance.PlaySoundFX(CATEGORYSOUND.Select);
         // Applies the changed SOUND or MUSIC value to playback.
-        SingletonParent<SoundControl>.s_Instance.SetVolume();
+        SoundControl.s_Instance.SetVolume();
     }
     public void BtnMusic()
     {
-        if (SingletonParent<DataGame>.s_Instance.MUSIC == 0)
+        if (DataGame.s_Instance.MUSIC == 0)
         {
-            SingletonParent<DataGame>.s_Instance.MUSIC = 1;
+            DataGame.s_Instance.MUSIC = 1;
             imgBtnSoundMusic[1].sprite = spOnOff[0];
         }
         else
         {
-            SingletonParent<DataGame>.s_Instance.MUSIC = 0;
+            DataGame.s_Instance.MUSIC = 0;
             imgBtnSoundMusic[1].sprite = spOnOff[1];
         }
 
-        SingletonParent<SoundControl>.s_Instance.PlaySoundFX(CATEGORYSOUND.Select);
-        SingletonParent<SoundControl>.s_Instance.SetVolume();
+        SoundControl.s_Instance.PlaySoundFX(CATEGORYSOUND.Select);
+        SoundControl.s_Instance.SetVolume();
     }
 }

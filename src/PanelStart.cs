@@ -9,11 +9,11 @@ public class PanelStart : MonoBehaviour
     /// </summary>
     public void StartGame()
     {
-        SingletonParent<SoundControl>.s_Instance.PlaySoundFX(CATEGORYSOUND.Select);
+        SoundControl.s_Instance.PlaySoundFX(CATEGORYSOUND.Select);
         UtilsGame.isStartGame = true;
         UIGamePlay.s_Instance.panelStart.gameObject.SetActive(false);
         UIGamePlay.s_Instance.groupBtn.SetActive(false);
         UIGamePlay.s_Instance.panelMain.gameObject.SetActive(true);
-        SingletonOneScene<GamePlayManager>.s_Instance.StartGame();
+        GamePlayManager.s_Instance.StartGame();
     }
 }

@@ -35,7 +35,7 @@ public class UIGamePlay : SingletonOneScene<UIGamePlay>
             UtilsGame.isRestartGame = false;
             panelStart.StartGame();
         }
-        else if (SingletonParent<DataGame>.s_Instance.NOADS == 0)
+        else if (DataGame.s_Instance.NOADS == 0)
         {
             // Invoke finds methods by string name, so renaming either method silently stops the
             // ad. The 2 s gap gives the request time to load before the show.
@@ -43,17 +43,17 @@ public class UIGamePlay : SingletonOneScene<UIGamePlay>
             Invoke("ShowInterstitial", 3f);
         }
         // Runs on every scene load, whichever branch was taken.
-        SingletonParent<SoundControl>.s_Instance.SetVolume();
+        SoundControl.s_Instance.SetVolume();
     }
 
     void RequestIntertitial()
     {
-        SingletonParent<AdmobControl>.s_Instance.RequestInterstitial();
+        AdmobControl.s_Instance.RequestInterstitial();
     }
 
     void ShowInterstitial()
     {
-        SingletonParent<AdmobControl>.s_Instance.ShowInterstitial();
+        AdmobControl.s_Instance.ShowInterstitial();
     }
 
     private void Start()
@@ -65,7 +65,7 @@ public class UIGamePlay : SingletonOneScene<UIGamePlay>
 
     public void BtnShop()
     {
-        SingletonParent<SoundControl>.s_Instance.PlaySoundFX(CATEGORYSOUND.Select);
+        SoundControl.s_Instance.PlaySoundFX(CATEGORYSOUND.Select);
         // Resets all tab colours and hides every home panel; the caller then highlights one tab
         // and shows one panel.
         CloseAllPanelInHome();
@@ -75,7 +75,7 @@ public class UIGamePlay : SingletonOneScene<UIGamePlay>
 
     public void BtnRate()
     {
-        SingletonParent<SoundControl>.s_Instance.PlaySoundFX(CATEGORYSOUND.Select);
+        SoundControl.s_Instance.PlaySoundFX(CATEGORYSOUND.Select);
         // Only colours change here, unlike the panel tabs, so the current panel stays visible
         // behind the store page.
         SetColorNonSelect();
@@ -86,17 +86,17 @@ public class UIGamePlay : SingletonOneScene<UIGamePlay>
     }
     public void BtnHome()
     {
-        SingletonParent<SoundControl>.s_Instance.PlaySoundFX(CATEGORYSOUND.Select);
+        SoundControl.s_Instance.PlaySoundFX(CATEGORYSOUND.Select);
         CloseAllPanelInHome();
         lstBtn[2].color = colorSelect;
         panelStart.gameObject.SetActive(true);
         // CloseAllPanelInHome hid objInGame, so home turns it back on.
-        SingletonOneScene<GamePlayManager>.s_Instance.objInGame.gameObject.SetActive(true);
+        GamePlayManager.s_Instance.objInGame.gameObject.SetActive(true);
     }
 
     public void BtnSound()
     {
-        SingletonParent<SoundControl>.s_Instance.PlaySoundFX(CATEGORYSOUND.Select);
+        SoundControl.s_Instance.PlaySoundFX(CATEGORYSOUND.Select);
         CloseAllPanelInHome();
         lstBtn[3].color = colorSelect;
         panelSound.gameObject.SetActive(true);
@@ -104,11 +104,11 @@ public class UIGamePlay : SingletonOneScene<UIGamePlay>
 
     public void BtnLeaderBoard()
     {
-        SingletonParent<SoundControl>.s_Instance.PlaySoundFX(CATEGORYSOUND.Select);
+        SoundControl.s_Instance.PlaySoundFX(CATEGORYSOUND.Select);
         // Leaves the current panel open while the leaderboard UI is shown.
         SetColorNonSelect();
         lstBtn[4].color = colorSelect;
-        SingletonParent<GameServiceController>.s_Instance.ShowLeaderboard();
+        GameServiceController.s_Instance.ShowLeaderboard();
 
     }
 
@@ -118,7 +118,7 @@ public class UIGamePlay : SingletonOneScene<UIGamePlay>
         {
             lstBtn[i].color = colorNonSelect;
         }
-        SingletonOneScene<GamePlayManager>.s_Instance.objInGame.gameObject.SetActive(false);
+        GamePlayManager.s_Instance.objInGame.gameObject.SetActive(false);
         panelSound.gameObject.SetActive(false);
         panelStart.gameObject.SetActive(false);
         panelShop.gameObject.SetActive(false);
