@@ -1,10 +1,8 @@
 using UnityEngine;
 
+/// <summary>
+/// Has no members.
+/// </summary>
 public class EnumController
 {
-    /// <summary>
-    /// Has no members.
-    /// </summary>
-    public EnumController() { }
-
 }

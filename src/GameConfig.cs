@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class GameConfig : SingletonOneScene<GameConfig>
 {
-    public GameConfig()
-    {
-    }
-
     /// <summary>
     /// Bonus levels need 1 to 4 balls, since the int Random.Range never returns its upper bound of
     /// 5.

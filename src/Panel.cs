@@ -1,12 +1,10 @@
 using UnityEngine;
 
+/// <summary>
+/// Show and Hide only toggle activation; subclasses may override them.
+/// </summary>
 public class Panel : MonoBehaviour
 {
-    /// <summary>
-    /// Show and Hide only toggle activation; subclasses may override them.
-    /// </summary>
-    public Panel() { }
-
     public virtual void Show()
     {
         this.gameObject.SetActive(true);

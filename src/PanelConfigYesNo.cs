@@ -8,8 +8,6 @@ public class PanelConfigYesNo : MonoBehaviour
     public Text txtMsg;
     System.Action myAction;
 
-    public PanelConfigYesNo() { }
-
     public void ShowPanelAction(string msg, System.Action action)
     {
         // Only one pending action is kept; a new call replaces the previous one.

@@ -6,8 +6,6 @@ public class PanelPopupOk : MonoBehaviour
     public Transform panelPopupOkChild;
     public Text txtPopup;
 
-    public PanelPopupOk() { }
-
     /// <summary>
     /// Activates the parent first so the show animation plays on an active object.
     /// </summary>

@@ -5,8 +5,6 @@ public class PanelRateGame : MonoBehaviour
 {
     public Transform panelRateGameChild;
 
-    public PanelRateGame() { }
-
     public void ShowMyPanel()
     {
         this.panelRateGameChild.transform.parent.gameObject.SetActive(true);

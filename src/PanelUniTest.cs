@@ -7,10 +7,6 @@ public class PanelUniTest : MonoBehaviour
     public Text txtDebug;
 
 
-    public PanelUniTest()
-    {
-    }
-
     public void SetTextDebug(string s)
     {
         txtDebug.text = s;

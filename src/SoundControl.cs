@@ -11,10 +11,6 @@ public class SoundControl : SingletonParent<SoundControl>
     public SoundObject[] lstSoundObject;
     private float soundPitch;
 
-    public SoundControl()
-    {
-    }
-
     public override void Awake()
     {
         base.Awake();
