@@ -11,7 +11,7 @@ public class GameController : SingletonOneScene<GameController>
     public Circle circleBonus;
     public ColorCircleDTO colorCircleDTO;
     public Ball ball;
-    int idBallPlay;
+    int idCirclePlay;
     public List<Circle> lstCircle = new List<Circle>();
     public List<float> lstScaleCircle = new List<float>();
 
@@ -89,13 +89,13 @@ public class GameController : SingletonOneScene<GameController>
     /// </summary>
     void CreateNewCircle()
     {
-        idBallPlay++;
-        if (idBallPlay > lstCircle.Count - 1)
+        idCirclePlay++;
+        if (idCirclePlay > lstCircle.Count - 1)
         {
-            idBallPlay = 0;
+            idCirclePlay = 0;
         }
-        lstCircle[idBallPlay].gameObject.SetActive(true);
-        lstCircle[idBallPlay].CreateNewToPlay();
+        lstCircle[idCirclePlay].gameObject.SetActive(true);
+        lstCircle[idCirclePlay].CreateNewToPlay();
         // Every active circle scales, not just the newly activated one.
         for (int i = 0; i < lstCircle.Count; i++)
         {
