@@ -90,8 +90,7 @@ public class Circle : MonoBehaviour
 
         }
         // One chance in four to place 1 to 3 coins on segments not pre-painted.
-        var rd2 = UnityEngine.Random.Range(0, 4);
-        if (rd2 == 0)
+        if (UnityEngine.Random.Range(0, 4) == 0)
         {
             // Upper bound is exclusive, so countBallToNextLevel 1 or less yields 1 after the
             // clamp.

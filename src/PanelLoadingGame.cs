@@ -41,7 +41,7 @@ public class PanelLoadingGame : MonoBehaviour
 
     public void LoadScene(int idLevel)
     {
-        loadingText.text = 0 + "%";
+        loadingText.text = "0%";
         fillImg.fillAmount = 0;
         this.gameObject.SetActive(true);
         // Resets the time scale in case the game was paused; the panel's work is driven by a

@@ -80,9 +80,7 @@ public class UIGamePlay : SingletonOneScene<UIGamePlay>
         // behind the store page.
         SetColorNonSelect();
         lstBtn[1].color = colorSelect;
-        var bundleId = Application.identifier;
-        var id = $"market://details?id={bundleId}";
-        Application.OpenURL(id);
+        Application.OpenURL($"market://details?id={Application.identifier}");
     }
     public void BtnHome()
     {
